@@ -2284,7 +2284,7 @@ namespace P3Tools
 					foreach (P3.P3BasicItem item in dataList)	
 					{
 						byte[] dataBytes = Misc.MidiUtilities.SysExAsBytes(item.DataSysEx);
-						Misc.Utilities.AppendByteArrayToFile(sveFileSelect.FileName, dataBytes);
+						Misc.Utilities.AppendByteArrayToFile(FilenameSelected, dataBytes);
 						m_XferCount++;
 					}
 					DisplayComplete();
@@ -2503,14 +2503,14 @@ namespace P3Tools
 					// expects.
 					for (int i = 0; i < 12; ++i)
 					{
-						Misc.Utilities.AppendStringToSP3File(sveFileSelect.FileName, m_Selected.P3.GetBankFTS().GetBankName(i));
+						Misc.Utilities.AppendStringToSP3File(FilenameSelected, m_Selected.P3.GetBankFTS().GetBankName(i));
 					}
 
 					ArrayList dataList = GetAllList(false);
 					m_StartCount = dataList.Count;
 					foreach (P3.P3BasicItem item in dataList)	
 					{
-						Misc.Utilities.AppendP3BasicItemToSP3File(sveFileSelect.FileName, item);
+						Misc.Utilities.AppendP3BasicItemToSP3File(FilenameSelected, item);
 						m_XferCount++;
 					}
 					DisplayComplete();
@@ -3085,9 +3085,9 @@ namespace P3Tools
 			else if (File.Exists("Reset.sp3"))
 			{
 				m_Selected = m_P3Top;
-				LoadSyx("Reset.sp3");
+				LoadSP3("Reset.sp3");
 				m_Selected = m_P3Bottom;
-				LoadSyx("Reset.sp3");
+				LoadSP3("Reset.sp3");
 			}
 			else if (File.Exists("Reset.syx"))
 			{

@@ -170,10 +170,8 @@ namespace P3Tools.Misc
 
         public static string GetExeDirectory()
         {
-            string Path = "";
-            Path = Assembly.GetExecutingAssembly().CodeBase.Replace(@"file:///", "");
-            Path = Path.Replace( Assembly.GetEntryAssembly().GetName().Name+".exe", "");
-            return Path;
+            string Path = new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath;
+            return System.IO.Path.GetDirectoryName(Path) + System.IO.Path.DirectorySeparatorChar;
         }
     }
 }

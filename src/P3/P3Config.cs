@@ -258,9 +258,9 @@ namespace P3Tools.P3
             set
             {
                 if (value == true)
-                    DecodedDataBytes[DLOS_MIDI_CLOCK] = Utilities.SetBitsInByte(DecodedDataBytes[DLOS_MIDI_CLOCK], 0x01);
+                    DecodedDataBytes[DLOS_MIDI_CLOCK] = Utilities.SetBitsInByte(DecodedDataBytes[DLOS_MIDI_CLOCK], 0x02);
                 else
-                    DecodedDataBytes[DLOS_MIDI_CLOCK] = Utilities.ClearBitsInByte(DecodedDataBytes[DLOS_MIDI_CLOCK], 0x01);
+                    DecodedDataBytes[DLOS_MIDI_CLOCK] = Utilities.ClearBitsInByte(DecodedDataBytes[DLOS_MIDI_CLOCK], 0x02);
             }
         }
 
