@@ -236,6 +236,11 @@ namespace SourceGrid2
 	public class GridSubPanel : Panel
 	{
 		private readonly Grid m_Grid;
+		private DataObject m_DragData = null;
+		private DragDropEffects m_DragAllowed = DragDropEffects.None;
+		private DragDropEffects m_DragEffect = DragDropEffects.None;
+		private Point m_DragStart;
+		private GridSubPanel m_DragTarget = null;
 
 		internal GridSubPanel(Grid grid)
 		{
@@ -265,11 +270,89 @@ namespace SourceGrid2
 			base.OnMouseDown(e);
 		}
 
+		/// <summary>
+		/// Starts dragging the data from this panel while the mouse button is held; the panels
+		/// under the mouse that allow drops get DragEnter, DragOver, DragLeave and, on release,
+		/// DragDrop with screen coordinates. It returns at once with None.
+		/// </summary>
+		public new DragDropEffects DoDragDrop(object p_Data, DragDropEffects p_Allowed)
+		{
+			m_DragData = new DataObject(p_Data);
+			m_DragAllowed = p_Allowed;
+			m_DragEffect = DragDropEffects.None;
+			m_DragStart = MousePosition;
+			m_DragTarget = null;
+			Capture = true;
+			return DragDropEffects.None;
+		}
+
+		protected override void OnMouseMove(MouseEventArgs e)
+		{
+			base.OnMouseMove(e);
+			if (m_DragData == null)
+				return;
+			Point screen = PointToScreen(e.Location);
+			Size moved = new Size(Math.Abs(screen.X - m_DragStart.X), Math.Abs(screen.Y - m_DragStart.Y));
+			if (m_DragTarget == null && moved.Width <= SystemInformation.DragSize.Width && moved.Height <= SystemInformation.DragSize.Height)
+				return;
+			GridSubPanel target = PanelAt(screen);
+			if (target != m_DragTarget)
+			{
+				if (m_DragTarget != null)
+					m_DragTarget.OnDragLeave(EventArgs.Empty);
+				m_DragTarget = target;
+				m_DragEffect = DragDropEffects.None;
+				if (target != null)
+					m_DragEffect = target.RaiseDrag(0, m_DragData, screen, m_DragAllowed, m_DragEffect);
+			}
+			if (target != null)
+				m_DragEffect = target.RaiseDrag(1, m_DragData, screen, m_DragAllowed, m_DragEffect);
+		}
+
 		protected override void OnMouseUp(MouseEventArgs e)
 		{
+			if (m_DragData != null)
+			{
+				if (m_DragTarget != null && m_DragEffect != DragDropEffects.None)
+					m_DragTarget.RaiseDrag(2, m_DragData, PointToScreen(e.Location), m_DragAllowed, m_DragEffect);
+				m_DragData = null;
+				m_DragTarget = null;
+				Capture = false;
+			}
 			base.OnMouseUp(e);
 			if (e.Button == MouseButtons.Right && m_Grid.ContextMenu != null)
 				m_Grid.ContextMenu.Show(this, e.Location);
+		}
+
+		/// <summary>
+		/// The panel that allows drops under a screen point, in this panel's window.
+		/// </summary>
+		private GridSubPanel PanelAt(Point p_Screen)
+		{
+			Control control = TopLevelControl;
+			Control child = control;
+			while (child != null)
+			{
+				control = child;
+				child = control.GetChildAtPoint(control.PointToClient(p_Screen));
+			}
+			GridSubPanel panel = control as GridSubPanel;
+			return (panel != null && panel.AllowDrop) ? panel : null;
+		}
+
+		/// <summary>
+		/// Raises DragEnter (0), DragOver (1) or DragDrop (2) and returns the effect it sets.
+		/// </summary>
+		private DragDropEffects RaiseDrag(int p_Event, IDataObject p_Data, Point p_Screen, DragDropEffects p_Allowed, DragDropEffects p_Effect)
+		{
+			DragEventArgs e = new DragEventArgs(p_Data, 0, p_Screen.X, p_Screen.Y, p_Allowed, p_Effect);
+			if (p_Event == 0)
+				OnDragEnter(e);
+			else if (p_Event == 1)
+				OnDragOver(e);
+			else
+				OnDragDrop(e);
+			return e.Effect;
 		}
 
 		protected override void OnDoubleClick(EventArgs e)
