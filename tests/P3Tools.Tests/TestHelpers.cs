@@ -48,9 +48,18 @@ namespace P3Tools.Tests
 			return form;
 		}
 
+		/// <summary>
+		/// A field of the object's class or of a class it derives from.
+		/// </summary>
 		public static T Field<T>(object p_Object, string p_Name)
 		{
-			return (T)p_Object.GetType().GetField(p_Name, ANY).GetValue(p_Object);
+			for (Type type = p_Object.GetType(); type != null; type = type.BaseType)
+			{
+				FieldInfo field = type.GetField(p_Name, ANY | BindingFlags.DeclaredOnly);
+				if (field != null)
+					return (T)field.GetValue(p_Object);
+			}
+			throw new MissingFieldException(p_Object.GetType().Name, p_Name);
 		}
 
 		public static object Call(object p_Object, string p_Name, params object[] p_Args)
@@ -84,7 +93,7 @@ namespace P3Tools.Tests
 		}
 
 		/// <summary>
-		/// Runs p_Action on the first shown form of type T, once a modal loop shows it.
+		/// Runs p_Action on the first modal form of type T, once its modal loop shows it.
 		/// </summary>
 		public static void WhenShown<T>(Action<T> p_Action) where T : Form
 		{
@@ -94,7 +103,7 @@ namespace P3Tools.Tests
 			{
 				foreach (Form form in Application.OpenForms)
 				{
-					if (form is T && form.Visible)
+					if (form is T && form.Visible && form.Modal)
 					{
 						timer.Stop();
 						timer.Dispose();
