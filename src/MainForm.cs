@@ -2080,7 +2080,7 @@ namespace P3Tools
 							Misc.Utilities.GetFileAsByteArray(opnFileSelect.FileName));
 
 						string filename = opnFileSelect.FileName;
-						string[] filenameparts = filename.Split('\\');
+						string[] filenameparts = filename.Split('\\', '/');
 
 						// Firmware processing error timeout
 						TimeSpan timeout1 = new TimeSpan(0, 0, 0, 0, 300);
@@ -2172,7 +2172,7 @@ namespace P3Tools
 					Queue dataQueue = Misc.MidiUtilities.SplitSysExStream(Misc.Utilities.GetFileAsByteArray(FilenameSelected));
 
 					string filename = FilenameSelected;
-					string[] filenameparts = filename.Split('\\');
+					string[] filenameparts = filename.Split('\\', '/');
 					DisplayFilename(filenameparts[filenameparts.Length-1]);
 					DisplayPleaseWait();
 					this.Refresh();
@@ -2233,7 +2233,7 @@ namespace P3Tools
 					if (drResult == DialogResult.OK)
 					{
 						string fsStr = sveFileSelect.FileName;
-						string[] fsSplit = fsStr.Split('\\');
+						string[] fsSplit = fsStr.Split('\\', '/');
 						// The Reset files are the last fallbacks LoadDefaultPatterns looks for at
 						// startup.
 						if (fsSplit[fsSplit.Length-1].ToLower() == "Reset.syx".ToLower())
@@ -2274,7 +2274,7 @@ namespace P3Tools
 						File.Delete(FilenameSelected);
 						
 					string filename = FilenameSelected;
-					string[] filenameparts = filename.Split('\\');
+					string[] filenameparts = filename.Split('\\', '/');
 					DisplayFilename(filenameparts[filenameparts.Length-1]);
 					DisplayPleaseWait();
 					this.Refresh();
@@ -2340,7 +2340,7 @@ namespace P3Tools
 					Cursor = Cursors.WaitCursor;
 
 					string filename = FilenameSelected;
-					string[] filenameparts = filename.Split('\\');
+					string[] filenameparts = filename.Split('\\', '/');
 					DisplayFilename(filenameparts[filenameparts.Length-1]);
 					DisplayPleaseWait();
 					this.Refresh();
@@ -2456,7 +2456,7 @@ namespace P3Tools
 					if (drResult == DialogResult.OK)
 					{
 						string fsStr = sveFileSelect.FileName;
-						string[] fsSplit = fsStr.Split('\\');
+						string[] fsSplit = fsStr.Split('\\', '/');
 						if (fsSplit[fsSplit.Length-1].ToLower() == "Reset.sp3".ToLower())
 						{
 							MessageBox.Show("The filename Reset.SP3 is reserved.", "Error",
@@ -2494,7 +2494,7 @@ namespace P3Tools
 						File.Delete(FilenameSelected);
 						
 					string filename = FilenameSelected;
-					string[] filenameparts = filename.Split('\\');
+					string[] filenameparts = filename.Split('\\', '/');
 					DisplayFilename(filenameparts[filenameparts.Length-1]);
 					DisplayPleaseWait();
 					this.Refresh();
