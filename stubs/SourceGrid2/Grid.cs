@@ -320,8 +320,6 @@ namespace SourceGrid2
 				Capture = false;
 			}
 			base.OnMouseUp(e);
-			if (e.Button == MouseButtons.Right && m_Grid.ContextMenu != null)
-				m_Grid.ContextMenu.Show(this, e.Location);
 		}
 
 		/// <summary>
