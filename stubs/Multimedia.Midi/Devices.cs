@@ -16,20 +16,33 @@ namespace Multimedia.Midi
 		public byte[] name;
 	}
 
-	public class InputDevice : Component
+	/// <summary>
+	/// What the in and out device share: one device, id 0, and its open state.
+	/// </summary>
+	public abstract class MidiDevice : Component
 	{
-		private bool m_IsOpen = false;
-		private bool m_IsRecording = false;
+		protected bool m_IsOpen = false;
 
-		public event SysExEventHandler SysExReceived;
-		public event ChannelMessageEventHandler ChannelMessageReceived;
-
-		public InputDevice(IContainer container)
+		protected MidiDevice(IContainer container)
 		{
 			container.Add(this);
 		}
 
 		public static int DeviceCount { get { return 1; } }
+
+		public bool IsOpen() { return m_IsOpen; }
+	}
+
+	public class InputDevice : MidiDevice
+	{
+		private bool m_IsRecording = false;
+
+		public event SysExEventHandler SysExReceived;
+		public event ChannelMessageEventHandler ChannelMessageReceived;
+
+		public InputDevice(IContainer container) : base(container)
+		{
+		}
 
 		public static MidiInCaps GetCapabilities(int id)
 		{
@@ -53,8 +66,6 @@ namespace Multimedia.Midi
 			if (P3StandIn.Input == this)
 				P3StandIn.Input = null;
 		}
-
-		public bool IsOpen() { return m_IsOpen; }
 
 		public void Start()
 		{
@@ -81,16 +92,11 @@ namespace Multimedia.Midi
 		}
 	}
 
-	public class OutputDevice : Component
+	public class OutputDevice : MidiDevice
 	{
-		private bool m_IsOpen = false;
-
-		public OutputDevice(IContainer container)
+		public OutputDevice(IContainer container) : base(container)
 		{
-			container.Add(this);
 		}
-
-		public static int DeviceCount { get { return 1; } }
 
 		public static MidiOutCaps GetCapabilities(int id)
 		{
@@ -107,8 +113,6 @@ namespace Multimedia.Midi
 		}
 
 		public void Close() { m_IsOpen = false; }
-
-		public bool IsOpen() { return m_IsOpen; }
 
 		public void Send(SysExMessage message)
 		{

@@ -40,7 +40,15 @@ namespace P3Tools.Tests
 
 		public static MainForm StartMainForm()
 		{
-			Environment.CurrentDirectory = OutputDir;
+			return StartMainForm(OutputDir);
+		}
+
+		/// <summary>
+		/// Starts in the given working folder, where the program looks for its default data.
+		/// </summary>
+		public static MainForm StartMainForm(string p_WorkingDir)
+		{
+			Environment.CurrentDirectory = p_WorkingDir;
 			WriteConfig(true);
 			MainForm form = new MainForm();
 			form.Show();
