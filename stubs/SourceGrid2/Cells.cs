@@ -71,7 +71,7 @@ namespace SourceGrid2.Cells.Real
 
 		public int Column { get { return m_Column; } }
 
-		public Grid Grid { get { return m_Grid; } }
+		internal Grid Grid { get { return m_Grid; } }
 
 		internal DataModels.DataModel Editor { get { return m_Editor; } }
 
@@ -234,9 +234,9 @@ namespace SourceGrid2.DataModels
 	/// </summary>
 	public abstract class DataModel
 	{
-		public abstract bool IsValidChar(char p_Char);
+		internal abstract bool IsValidChar(char p_Char);
 
-		public abstract bool TryParse(string p_Text, out object p_Value);
+		internal abstract bool TryParse(string p_Text, out object p_Value);
 	}
 
 	/// <summary>
@@ -261,12 +261,12 @@ namespace SourceGrid2.DataModels
 
 		public bool AllowNull { get; set; }
 
-		public override bool IsValidChar(char p_Char)
+		internal override bool IsValidChar(char p_Char)
 		{
 			return char.IsDigit(p_Char);
 		}
 
-		public override bool TryParse(string p_Text, out object p_Value)
+		internal override bool TryParse(string p_Text, out object p_Value)
 		{
 			p_Value = null;
 			string text = p_Text.Trim();
