@@ -1920,8 +1920,9 @@ namespace P3Tools
 			// First do the paste
 			PasteList(m_CopyList, GetAllList(true));
 
-			// Now make sure the names are set
-			MainFormRenderUtils.SetRowTitles(m_Selected);
+			// The configuration may bring another bank mode, so render the view again
+			MainFormRenderUtils.SetCurrentMode(m_Selected);
+			RenderP3Items(m_Selected);
 		}
 
 		/// <summary>

@@ -64,6 +64,28 @@ namespace P3Tools.Tests
 		}
 
 		[Fact]
+		public void PasteAllFromA6x8ViewRendersTheOtherViewIn6x8()
+		{
+			MainForm form = TestHelpers.StartMainForm();
+			try
+			{
+				TestHelpers.Field<RadioButton>(form, "rdo6x8Top").Checked = true;
+				TestHelpers.ClickCell(TestHelpers.TopGrid(form), 1, 9);
+				TestHelpers.Call(form, "CopyAll");
+				TestHelpers.ClickCell(TestHelpers.BottomGrid(form), 1, 9);
+				TestHelpers.Call(form, "PasteAll");
+
+				Assert.Equal(P3Config.BankMode.Mode6x8, TestHelpers.BottomP3(form).BankMode);
+				Assert.True(TestHelpers.Field<RadioButton>(form, "rdo6x8Bottom").Checked);
+				Assert.Equal(1 + 6 * 8, TestHelpers.BottomGrid(form).Rows.Count);
+			}
+			finally
+			{
+				form.Close();
+			}
+		}
+
+		[Fact]
 		public void ConvertAuxRewritesTheAuxTypes()
 		{
 			MainForm form = TestHelpers.StartMainForm();
