@@ -45,7 +45,7 @@ namespace Multimedia.Midi
 			{
 				answer = (SysExMessage)m_Store[Key((byte)(message[TYPE_IDX] - 0x20), message, message.Length - ID_IDX - 1)];
 			}
-			else if (IsP3Packet(message) && message[TYPE_IDX] >= 0x01 && message[TYPE_IDX] <= 0x04)
+			else if (IsDataPacket(message))
 			{
 				Store(message);
 				answer = Ack(message, 0x10);
@@ -73,7 +73,7 @@ namespace Multimedia.Midi
 					byte[] data = new byte[i + 1 - start];
 					Array.Copy(bytes, start, data, 0, data.Length);
 					SysExMessage message = new SysExMessage(SysExType.Start, data);
-					if (IsP3Packet(message) && message[TYPE_IDX] >= 0x01 && message[TYPE_IDX] <= 0x04)
+					if (IsDataPacket(message))
 						Store(message);
 					start = -1;
 				}
@@ -111,6 +111,11 @@ namespace Multimedia.Midi
 			return message.Length > ID_IDX
 				&& message[3] == 0x00 && message[4] == 0x50 && message[5] == 0x33
 				&& message[message.Length - 1] == 0xF7;
+		}
+
+		private static bool IsDataPacket(SysExMessage message)
+		{
+			return IsP3Packet(message) && message[TYPE_IDX] >= 0x01 && message[TYPE_IDX] <= 0x04;
 		}
 
 		private static SysExMessage Ack(SysExMessage message, byte ackType)

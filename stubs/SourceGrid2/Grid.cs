@@ -775,11 +775,11 @@ namespace SourceGrid2
 			int panelWidth = Math.Max(0, client.Width - (needV ? m_VScroll.Width : 0));
 			int panelHeight = Math.Max(0, client.Height - (needH ? m_HScroll.Height : 0));
 			m_Panel.Bounds = new Rectangle(0, 0, panelWidth, panelHeight);
-			SetScrollBar(m_HScroll, needH, width - ColumnLeft(Math.Min(m_FixedColumns, m_Columns.Count)),
-				panelWidth - ColumnLeft(Math.Min(m_FixedColumns, m_Columns.Count)),
+			int fixedWidth = ColumnLeft(Math.Min(m_FixedColumns, m_Columns.Count));
+			int fixedHeight = RowTop(Math.Min(m_FixedRows, m_Rows.Count));
+			SetScrollBar(m_HScroll, needH, width - fixedWidth, panelWidth - fixedWidth,
 				new Rectangle(0, panelHeight, panelWidth, m_HScroll.Height));
-			SetScrollBar(m_VScroll, needV, height - RowTop(Math.Min(m_FixedRows, m_Rows.Count)),
-				panelHeight - RowTop(Math.Min(m_FixedRows, m_Rows.Count)),
+			SetScrollBar(m_VScroll, needV, height - fixedHeight, panelHeight - fixedHeight,
 				new Rectangle(panelWidth, 0, m_VScroll.Width, panelHeight));
 			m_Panel.Invalidate();
 		}
