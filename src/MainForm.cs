@@ -1917,7 +1917,9 @@ namespace P3Tools
 
 		private void PasteAll()
 		{
-			// First do the paste
+			// The configuration goes first: it brings the copied bank mode, and the targets' user
+			// positions, by which the copied items are matched, are taken in that mode
+			PasteList(m_CopyList, GetConfigList());
 			PasteList(m_CopyList, GetAllList(true));
 
 			// The configuration may bring another bank mode, so render the view again

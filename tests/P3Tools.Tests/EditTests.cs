@@ -70,11 +70,15 @@ namespace P3Tools.Tests
 			try
 			{
 				TestHelpers.Field<RadioButton>(form, "rdo6x8Top").Checked = true;
+				TestHelpers.TopP3(form).SetPatternUserValues(3, 2, 5).DecodedDataBytes[0x30] = 0x81;
+				TestHelpers.TopP3(form).GetUserPartsPlayList(5, 1).DecodedDataBytes[1] = 0x42;
 				TestHelpers.ClickCell(TestHelpers.TopGrid(form), 1, 9);
 				TestHelpers.Call(form, "CopyAll");
 				TestHelpers.ClickCell(TestHelpers.BottomGrid(form), 1, 9);
 				TestHelpers.Call(form, "PasteAll");
 
+				Assert.Equal(0x81, TestHelpers.BottomP3(form).SetPatternUserValues(3, 2, 5).DecodedDataBytes[0x30]);
+				Assert.Equal(0x42, TestHelpers.BottomP3(form).GetUserPartsPlayList(5, 1).DecodedDataBytes[1]);
 				Assert.Equal(P3Config.BankMode.Mode6x8, TestHelpers.BottomP3(form).BankMode);
 				Assert.True(TestHelpers.Field<RadioButton>(form, "rdo6x8Bottom").Checked);
 				Assert.Equal(1 + 6 * 8, TestHelpers.BottomGrid(form).Rows.Count);
