@@ -1830,15 +1830,16 @@ namespace P3Tools
 						break;
 					case Consts.CopyType.Track:
 						// Track, bank and all paste are not type checked against the selection.
-						// The matching is left to IsPastableIntoThis inside PasteList.
-						if (m_Selected.P3 != m_CopyP3 ||
+						// The matching is left to IsPastableIntoThis inside PasteList. Track and
+						// bank paste need a selected item.
+						if (SelItem != null && (m_Selected.P3 != m_CopyP3 ||
 							SelItem.PBank != m_CopyBank ||
-							SelItem.PTrack != m_CopyTrack)
+							SelItem.PTrack != m_CopyTrack))
 							mnuPasteTrack.Enabled = true;
 						break;
 					case Consts.CopyType.Bank:
-						if (m_Selected.P3 != m_CopyP3 ||
-							SelItem.PBank != m_CopyBank)
+						if (SelItem != null && (m_Selected.P3 != m_CopyP3 ||
+							SelItem.PBank != m_CopyBank))
 							mnuPasteBank.Enabled = true;
 						break;
 					case Consts.CopyType.All:

@@ -118,9 +118,8 @@ namespace P3Tools.Misc
 
 		public static bool ArrayBytesAreEqual(byte[] p_Src, byte[] p_Dest)
 		{
-			// Length is taken from p_Dest. A longer p_Src compares only its prefix: {1,2,3}
-			// against {1,2} is true, while {1,2} against {1,2,3} is false.
-			return(ArrayBytesAreEqual(p_Src, p_Dest, 0, p_Dest.Length));
+			// Arrays of different lengths are not equal.
+			return(p_Src.Length == p_Dest.Length && ArrayBytesAreEqual(p_Src, p_Dest, 0, p_Dest.Length));
 		}
 
 		public static bool ArrayBytesAreEqual(byte[] p_Src, byte[] p_Dest, int p_StartIdx, int p_Length)

@@ -77,9 +77,9 @@ namespace P3Tools.Misc
         {
             string result = "";
             object val = GetValue(p_NodeTagKey, typeof(string));
-            // A string read of a missing key yields "" rather than null, so p_Default is returned
-            // only when the lookup throws.
-            if (val != null)
+            // A string read of a missing key yields "", so p_Default is returned for a blank value
+            // as well as when the lookup throws.
+            if (val != null && (string)val != "")
             {
                 result = (string)val;
             }
@@ -213,9 +213,8 @@ namespace P3Tools.Misc
                     node.AppendChild(newel);
 
                 }
-                // True is returned even when SaveDoc skips the write or swallows a write error.
-                SaveDoc(doc);
-                return true;
+                // False when SaveDoc skips the write or a write error stops it.
+                return SaveDoc(doc);
             }
             catch
             {
@@ -234,9 +233,8 @@ namespace P3Tools.Misc
             try
             {
                 string strNode = p_NodeTagKey.Substring(0, p_NodeTagKey.LastIndexOf("//"));
-                // The section searched is always appSettings. The part of the key before the last
-                // "//" is used only to cut out the tag path.
-                node = doc.SelectSingleNode("//appSettings");
+                // The section is the part of the key before the last "//", as in SetValue.
+                node = doc.SelectSingleNode(strNode);
 
                 if (node == null)
                     return false;
@@ -245,30 +243,32 @@ namespace P3Tools.Misc
                 // false.
                 node.RemoveChild(node.SelectSingleNode(p_NodeTagKey.Replace(strNode, "")));
 
-                SaveDoc(doc);
-                return true;
+                return SaveDoc(doc);
             }
             catch
             {
                 return false;
             }
         }
-        private void SaveDoc(XmlDocument doc)
+        private bool SaveDoc(XmlDocument doc)
         {
             // web.config is never written, so changes to it last only in the in-memory document,
-            // which is then discarded.
+            // which is then discarded, and false is returned.
             if (m_ConfigId.ToLower() == "web" || m_ConfigId.ToLower() == "web.config")
-                return;
+                return false;
             try
             {
-                XmlTextWriter writer = new XmlTextWriter(m_ConfigFileName, null);
-                writer.Formatting = Formatting.Indented;
-                doc.WriteTo(writer);
-                writer.Flush();
-                writer.Close();
+                using (XmlTextWriter writer = new XmlTextWriter(m_ConfigFileName, null))
+                {
+                    writer.Formatting = Formatting.Indented;
+                    doc.WriteTo(writer);
+                    writer.Flush();
+                }
+                return true;
             }
             catch
             {
+                return false;
             }
         }
         private XmlDocument LoadDoc()

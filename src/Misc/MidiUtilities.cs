@@ -75,7 +75,7 @@ namespace P3Tools.Misc {
 			else
 			{
 				// Go through all bytes
-				for (int i=0; i<p_SysEx1.Length-1; i++)
+				for (int i=0; i<p_SysEx1.Length; i++)
 				{
 					if (p_SysEx1[i] != p_SysEx2[i])
 					{

@@ -3,6 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using Xunit;
 using P3Tools.P3;
+using P3Tools.Misc;
 
 namespace P3Tools.Tests
 {
@@ -36,6 +37,12 @@ namespace P3Tools.Tests
 			Assert.Equal(new string[] { "Studio", "Live" }, Names());
 			Assert.Contains("<add key=\"P3Name01\" value=\"Live\" />", File.ReadAllText(config));
 			Assert.Contains("<add key=\"NumOfP3s\" value=\"2\" />", File.ReadAllText(config));
+
+			ConfigFileAccess cfgFile = new ConfigFileAccess("exe");
+			Assert.Equal("none", cfgFile.GetValue(cfgFile.NodeTagKey("appSettings", "add", "P3Name02"), "none"));
+			// A write that fails, as while another program holds the file, is not reported done
+			using (new FileStream(config, FileMode.Open, FileAccess.Read, FileShare.Read))
+				Assert.False(cfgFile.SetValue(cfgFile.NodeTagKey("appSettings", "add", "P3Name00"), "Home"));
 		}
 
 		[Fact]

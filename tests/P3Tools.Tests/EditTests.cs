@@ -56,6 +56,11 @@ namespace P3Tools.Tests
 				Assert.Equal("", p3.SetPatternUserValues(2, 4, 5).Name);
 				Assert.Equal("Intro", p3.GetUserPartsPlayList(2, 2).Name);
 				Assert.Equal(9, p3.GetConfig().GetMidiChannel(2, 3));
+
+				// A new mode renders the view again and leaves no item selected
+				TestHelpers.Field<RadioButton>(form, "rdo6x8Top").Checked = true;
+				TestHelpers.Call(form, "MnuP3MenuPopup", null, System.EventArgs.Empty);
+				Assert.False(TestHelpers.Field<MenuItem>(form, "mnuPasteBank").Enabled);
 			}
 			finally
 			{
