@@ -138,13 +138,13 @@ namespace P3Tools.P3
 						{	Consts.Instance.ManufacturerId[0],
 							Consts.Instance.ManufacturerId[1],
 							Consts.Instance.ManufacturerId[2],
-							(byte)0x00,
-							(byte)0x50,
-							(byte)0x33,
-							(byte)0x21,
+							0x00,
+							0x50,
+							0x33,
+							DataTypeRqst,
 							(byte)((PBank << 3) + PTrack), 
 							(byte)PPattern,
-							(byte)0xF7
+							0xF7
 						};
 					
 					base.RqstSysEx = new SysExMessage(SysExType.Start,data);
@@ -310,18 +310,18 @@ namespace P3Tools.P3
 			get
 			{
 				// A bit to reset means don't reset - so just inverse and send back
-				return !Utilities.BitsInByteAreSet(this.DecodedDataBytes[46],DLOS_PATTERN_LAST_STEP);
+				return !Utilities.BitsInByteAreSet(this.DecodedDataBytes[DLOS_ACC_CONFIG],0x80);
 			}
 			set
 			{
 				// If the bit is set we must NOT reset
 				if (value == false)
 				{
-					this.DecodedDataBytes[46] = Utilities.SetBitsInByte(this.DecodedDataBytes[46],DLOS_PATTERN_LAST_STEP);
+					this.DecodedDataBytes[DLOS_ACC_CONFIG] = Utilities.SetBitsInByte(this.DecodedDataBytes[DLOS_ACC_CONFIG],0x80);
 				}
 				else
 				{
-					this.DecodedDataBytes[46] = Utilities.ClearBitsInByte(this.DecodedDataBytes[46],DLOS_PATTERN_LAST_STEP);
+					this.DecodedDataBytes[DLOS_ACC_CONFIG] = Utilities.ClearBitsInByte(this.DecodedDataBytes[DLOS_ACC_CONFIG],0x80);
 				}
 			}
 		}
@@ -335,18 +335,18 @@ namespace P3Tools.P3
 			{
 				// This reads the 0x40 bit of byte 46. It shares that byte with the reset flag and
 				// the Aux D limit behaviour.
-				return Utilities.BitsInByteAreSet(this.DecodedDataBytes[46],DLOS_AUXA_START);
+				return Utilities.BitsInByteAreSet(this.DecodedDataBytes[DLOS_ACC_CONFIG],0x40);
 			}
 			set
 			{
 				// If the bit is set we must disconnect
 				if (value == true)
 				{
-					this.DecodedDataBytes[46] = Utilities.SetBitsInByte(this.DecodedDataBytes[46],DLOS_AUXA_START);
+					this.DecodedDataBytes[DLOS_ACC_CONFIG] = Utilities.SetBitsInByte(this.DecodedDataBytes[DLOS_ACC_CONFIG],0x40);
 				}
 				else
 				{
-					this.DecodedDataBytes[46] = Utilities.ClearBitsInByte(this.DecodedDataBytes[46],DLOS_AUXA_START);
+					this.DecodedDataBytes[DLOS_ACC_CONFIG] = Utilities.ClearBitsInByte(this.DecodedDataBytes[DLOS_ACC_CONFIG],0x40);
 				}
 			}
 		}
@@ -360,18 +360,18 @@ namespace P3Tools.P3
 			{
 				// The top bit (0x80) of each aux type byte holds the event flag. The low seven
 				// bits are left for AuxXValue.
-				return Utilities.BitsInByteAreSet(this.DecodedDataBytes[DLOS_AUXA],DLOS_PATTERN_LAST_STEP);
+				return Utilities.BitsInByteAreSet(this.DecodedDataBytes[DLOS_AUXA],0x80);
 			}
 			set
 			{
 				// If the bit is set this is an event (value == true)
 				if (value == true)
 				{
-					this.DecodedDataBytes[DLOS_AUXA] = Utilities.SetBitsInByte(this.DecodedDataBytes[DLOS_AUXA],DLOS_PATTERN_LAST_STEP);
+					this.DecodedDataBytes[DLOS_AUXA] = Utilities.SetBitsInByte(this.DecodedDataBytes[DLOS_AUXA],0x80);
 				}
 				else
 				{
-					this.DecodedDataBytes[DLOS_AUXA] = Utilities.ClearBitsInByte(this.DecodedDataBytes[DLOS_AUXA],DLOS_PATTERN_LAST_STEP);
+					this.DecodedDataBytes[DLOS_AUXA] = Utilities.ClearBitsInByte(this.DecodedDataBytes[DLOS_AUXA],0x80);
 				}
 			}
 		}
@@ -383,18 +383,18 @@ namespace P3Tools.P3
 		{
 			get
 			{
-				return Utilities.BitsInByteAreSet(this.DecodedDataBytes[DLOS_AUXB],DLOS_PATTERN_LAST_STEP);
+				return Utilities.BitsInByteAreSet(this.DecodedDataBytes[DLOS_AUXB],0x80);
 			}
 			set
 			{
 				// If the bit is set this is an event (value == true)
 				if (value == true)
 				{
-					this.DecodedDataBytes[DLOS_AUXB] = Utilities.SetBitsInByte(this.DecodedDataBytes[DLOS_AUXB],DLOS_PATTERN_LAST_STEP);
+					this.DecodedDataBytes[DLOS_AUXB] = Utilities.SetBitsInByte(this.DecodedDataBytes[DLOS_AUXB],0x80);
 				}
 				else
 				{
-					this.DecodedDataBytes[DLOS_AUXB] = Utilities.ClearBitsInByte(this.DecodedDataBytes[DLOS_AUXB],DLOS_PATTERN_LAST_STEP);
+					this.DecodedDataBytes[DLOS_AUXB] = Utilities.ClearBitsInByte(this.DecodedDataBytes[DLOS_AUXB],0x80);
 				}
 			}
 		}
@@ -406,18 +406,18 @@ namespace P3Tools.P3
 		{
 			get
 			{
-				return Utilities.BitsInByteAreSet(this.DecodedDataBytes[DLOS_AUXC],DLOS_PATTERN_LAST_STEP);
+				return Utilities.BitsInByteAreSet(this.DecodedDataBytes[DLOS_AUXC],0x80);
 			}
 			set
 			{
 				// If the bit is set this is an event (value == true)
 				if (value == true)
 				{
-					this.DecodedDataBytes[DLOS_AUXC] = Utilities.SetBitsInByte(this.DecodedDataBytes[DLOS_AUXC],DLOS_PATTERN_LAST_STEP);
+					this.DecodedDataBytes[DLOS_AUXC] = Utilities.SetBitsInByte(this.DecodedDataBytes[DLOS_AUXC],0x80);
 				}
 				else
 				{
-					this.DecodedDataBytes[DLOS_AUXC] = Utilities.ClearBitsInByte(this.DecodedDataBytes[DLOS_AUXC],DLOS_PATTERN_LAST_STEP);
+					this.DecodedDataBytes[DLOS_AUXC] = Utilities.ClearBitsInByte(this.DecodedDataBytes[DLOS_AUXC],0x80);
 				}
 			}
 		}
@@ -429,18 +429,18 @@ namespace P3Tools.P3
 		{
 			get
 			{
-				return Utilities.BitsInByteAreSet(this.DecodedDataBytes[DLOS_AUXD],DLOS_PATTERN_LAST_STEP);
+				return Utilities.BitsInByteAreSet(this.DecodedDataBytes[DLOS_AUXD],0x80);
 			}
 			set
 			{
 				// If the bit is set this is an event (value == true)
 				if (value == true)
 				{
-					this.DecodedDataBytes[DLOS_AUXD] = Utilities.SetBitsInByte(this.DecodedDataBytes[DLOS_AUXD],DLOS_PATTERN_LAST_STEP);
+					this.DecodedDataBytes[DLOS_AUXD] = Utilities.SetBitsInByte(this.DecodedDataBytes[DLOS_AUXD],0x80);
 				}
 				else
 				{
-					this.DecodedDataBytes[DLOS_AUXD] = Utilities.ClearBitsInByte(this.DecodedDataBytes[DLOS_AUXD],DLOS_PATTERN_LAST_STEP);
+					this.DecodedDataBytes[DLOS_AUXD] = Utilities.ClearBitsInByte(this.DecodedDataBytes[DLOS_AUXD],0x80);
 				}
 			}
 		}
@@ -745,9 +745,7 @@ namespace P3Tools.P3
 			{
 				// Only the low nibble is used, so the value is in 0-15. A value of 15 means 16
 				// steps.
-				byte lRetVal = Utilities.GetValueInByte(this.DecodedDataBytes[DLOS_PATTERN_LAST_STEP],Utilities.ByteMask("00001111"));
-
-				return lRetVal;
+				return Utilities.GetValueInByte(this.DecodedDataBytes[DLOS_PATTERN_LAST_STEP],Utilities.ByteMask("00001111"));
 			}
 			set
 			{
@@ -772,7 +770,7 @@ namespace P3Tools.P3
 				// checks 0x30 to 0x33.
 				for (int i=DLOS_PATTERN_STATUS_START; i<=DLOS_PATTERN_STATUS_START + this.LastStep; i++)
 				{
-					b = Utilities.BitsInByteAreSet(this.DecodedDataBytes[i],DLOS_PATTERN_LAST_STEP);
+					b = Utilities.BitsInByteAreSet(this.DecodedDataBytes[i],0x80);
 
 					if (b == true)
 					{
@@ -797,7 +795,7 @@ namespace P3Tools.P3
 				// hold values.
 				for (int i=DLOS_AUXA_START; i<=DLOS_AUXA_START + this.LastStep; i++)
 				{
-					b = Utilities.BitsInByteAreSet(this.DecodedDataBytes[i],DLOS_PATTERN_LAST_STEP);
+					b = Utilities.BitsInByteAreSet(this.DecodedDataBytes[i],0x80);
 
 					if (b == true)
 					{
@@ -820,7 +818,7 @@ namespace P3Tools.P3
 
 				for (int i=DLOS_AUXB_START; i<=DLOS_AUXB_START + this.LastStep; i++)
 				{
-					b = Utilities.BitsInByteAreSet(this.DecodedDataBytes[i],DLOS_PATTERN_LAST_STEP);
+					b = Utilities.BitsInByteAreSet(this.DecodedDataBytes[i],0x80);
 
 					if (b == true)
 					{
@@ -843,7 +841,7 @@ namespace P3Tools.P3
 
 				for (int i=DLOS_AUXC_START; i<=DLOS_AUXC_START + this.LastStep; i++)
 				{
-					b = Utilities.BitsInByteAreSet(this.DecodedDataBytes[i],DLOS_PATTERN_LAST_STEP);
+					b = Utilities.BitsInByteAreSet(this.DecodedDataBytes[i],0x80);
 
 					if (b == true)
 					{
@@ -866,7 +864,7 @@ namespace P3Tools.P3
 
 				for (int i=DLOS_AUXD_START; i<=DLOS_AUXD_START + this.LastStep; i++)
 				{
-					b = Utilities.BitsInByteAreSet(this.DecodedDataBytes[i],DLOS_PATTERN_LAST_STEP);
+					b = Utilities.BitsInByteAreSet(this.DecodedDataBytes[i],0x80);
 
 					if (b == true)
 					{
@@ -911,13 +909,13 @@ namespace P3Tools.P3
 					{
 						// parse out the bits we want from the values and move them to the correct place for the 
 						// new user types system at that value
-						if (Utilities.BitsInByteAreSet(this.DecodedDataBytes[i],DLOS_PATTERN_LAST_STEP))
+						if (Utilities.BitsInByteAreSet(this.DecodedDataBytes[i],0x80))
 						{
 							byte c = Utilities.GetValueInByte(this.DecodedDataBytes[i],Utilities.ByteMask("01110000"));
 							// This keeps the field under mask 01110000, puts the table type above
 							// it by shifting left by 3, and sets bit 7 so the step still counts as
 							// having a value.
-							byte n = (byte)((ut << 3) | c | DLOS_PATTERN_LAST_STEP);
+							byte n = (byte)((ut << 3) | c | 0x80);
 
 							this.DecodedDataBytes[i] = n;
 						}
