@@ -17,15 +17,15 @@ namespace P3Tools.P3
 		private const int DLOS_PRGNUM_START = 12;
 		
 		/// <summary>
-		/// One name per bank, twelve in all, sized by the same constant.
+		/// One name per bank, twelve in all.
 		/// </summary>
-		private string[] BankNames = new string[DLOS_PRGNUM_START];
+		private string[] BankNames = new string[Consts.MAX_NUM_OF_LOGICAL_BANKS];
 
 		public P3BankFTS(P3Seq p_P3Seq)
 			: base(p_P3Seq, INTERNAL_ITEM_TYPE)
 		{
 			// Names start empty so GetVisualBankName falls back to the numbered form.
-			for (int i = 0; i < DLOS_PRGNUM_START; BankNames[i++] = "");
+			for (int i = 0; i < Consts.MAX_NUM_OF_LOGICAL_BANKS; BankNames[i++] = "");
 		}
 
 		public override SysExMessage RqstSysEx
@@ -39,7 +39,7 @@ namespace P3Tools.P3
 						new byte[] { Consts.Instance.ManufacturerId[0], 
 										Consts.Instance.ManufacturerId[1], 
 					                    Consts.Instance.ManufacturerId[2], 
-					                    0x00, 0x50, 0x33, 0x23, 0xf7 };
+					                    0x00, 0x50, 0x33, DataTypeRqst, 0xf7 };
 					base.RqstSysEx = new SysExMessage(SysExType.Start, rqstSysEx);
 				}
 				return (base.RqstSysEx);
@@ -70,15 +70,12 @@ namespace P3Tools.P3
 		public byte GetBankBPM(int Bank)
 		{
 			// Bank n's tempo is decoded byte n. The bank index is not range-checked here.
-			int tempo = DLOS_BPM_START + (Bank);	
-			byte _bpm = (byte)(DecodedDataBytes[tempo] & 0xff);
-			return (_bpm);
+			return (DecodedDataBytes[DLOS_BPM_START + Bank]);
 		}
 		
 		public void PutBankBPM(int Bank, byte BPM)
 		{
-			int pgmNum = DLOS_BPM_START + (Bank);	
-			DecodedDataBytes[pgmNum] = BPM;
+			DecodedDataBytes[DLOS_BPM_START + Bank] = BPM;
 		}
    	}
 }

@@ -71,9 +71,9 @@ namespace P3Tools.P3
         private const int DLOS_RECORD_MODE_OPTIONS = 5;
         private const int DLOS_ARP_MODE_OPTIONS = 6;
         private const int DLOS_TRACK_MIDI_CHANNELS = 7;
-        private const int DLOS_PGM_MIDI_CHANNELS = 7 + (8 * 12);
-        private const int DLOS_SAFE_STOP_STATUS = 7 + (8 * 12) + 12;
-        private const int DLOS_BASE_NOTE_AND_RANGE = 7 + (8 * 12) + 12 + 1;
+        private const int DLOS_PGM_MIDI_CHANNELS = DLOS_TRACK_MIDI_CHANNELS + (Consts.NUM_OF_PHYSICAL_TRACKS * Consts.MAX_NUM_OF_LOGICAL_BANKS);
+        private const int DLOS_SAFE_STOP_STATUS = DLOS_PGM_MIDI_CHANNELS + Consts.MAX_NUM_OF_LOGICAL_BANKS;
+        private const int DLOS_BASE_NOTE_AND_RANGE = DLOS_SAFE_STOP_STATUS + 1;
         private const int DLOS_RANDOMIZER_NOTE_BASE = 132;
         private const int DLOS_RANDOMIZER_NOTE_RANGE = 133;
         private const int DLOS_RANDOMIZER_CTRL_BASE = 134;
@@ -129,10 +129,9 @@ namespace P3Tools.P3
                 // block.
                 if (DecodedDataBytes != null)
                 {
-                    byte MidiWord = DecodedDataBytes[0];
                     // Any byte is cast without a check, so a value other than 3, 6 or 12 gives an
                     // unnamed BankMode.
-                    return (BankMode)MidiWord;
+                    return (BankMode)DecodedDataBytes[DLOS_BANK_MODE];
                 }
                 else
                 {
@@ -143,7 +142,7 @@ namespace P3Tools.P3
             {
                 if (DecodedDataBytes != null)
                 {
-                    DecodedDataBytes[0] = (byte)value;
+                    DecodedDataBytes[DLOS_BANK_MODE] = (byte)value;
                 }
                 else
                 m_OfflineMode = value;
@@ -156,9 +155,8 @@ namespace P3Tools.P3
             // Holds 9 entries: indexes 0..7 are the bank's tracks and index 8 is its program
             // strip. p_Bank must be 0..11, or the reads run into the following fields.
             byte[] TrackMidiChnls = new byte[9];
-            int Addr = 0;
             //The 8 tracks midi-chnls
-            Addr = DLOS_TRACK_MIDI_CHANNELS + 0;
+            int Addr = DLOS_TRACK_MIDI_CHANNELS;
             // Each bank owns 8 consecutive bytes. For example, bank 2 starts at 7 + 16 = 23.
             Addr += p_Bank * 8;
             for (int ii = 0; ii < 8; ii++)
@@ -181,13 +179,13 @@ namespace P3Tools.P3
             //If 'PGM' track (TrackId == 8), choose PGM midi-chnls
             if (p_TrackId < 8)
             {
-                Addr = DLOS_TRACK_MIDI_CHANNELS + 0;
+                Addr = DLOS_TRACK_MIDI_CHANNELS;
                 // For example, bank 1, track 3 gives 7 + 8 + 3 = 18.
                 Addr += p_Bank * 8 + p_TrackId;
             }
             else
             {
-                Addr = DLOS_PGM_MIDI_CHANNELS + 0;
+                Addr = DLOS_PGM_MIDI_CHANNELS;
                 Addr += p_Bank;
             }
             Chnl = (byte)(DecodedDataBytes[Addr] & 0x7F);
@@ -197,9 +195,8 @@ namespace P3Tools.P3
         //general midi-channels-per-bank data
         public void SetBanksMidiChannels(int p_Bank, byte[] p_MidiChannels)
         {
-            int Addr = 0;
             //The 8 tracks midi-chnls
-            Addr = DLOS_TRACK_MIDI_CHANNELS + 0;
+            int Addr = DLOS_TRACK_MIDI_CHANNELS;
             // p_MidiChannels must hold at least 9 entries laid out as GetBanksMidiChannels returns
             // them. Index 8 is the program strip.
             Addr += p_Bank * 8;
@@ -211,7 +208,7 @@ namespace P3Tools.P3
             }
             //The program-strips midi-chnls
             Addr = DLOS_PGM_MIDI_CHANNELS;
-            Addr += (int)p_Bank;
+            Addr += p_Bank;
             DecodedDataBytes[Addr] = (byte)(p_MidiChannels[8] & 0x7F);
         }
         //general midi-chnls-per-bank mutator
@@ -221,12 +218,12 @@ namespace P3Tools.P3
             //If 'PGM' track (TrackId == 8), choose PGM midi-chnls
             if (p_TrackId < 8)
             {
-                Addr = DLOS_TRACK_MIDI_CHANNELS + 0;
+                Addr = DLOS_TRACK_MIDI_CHANNELS;
                 Addr += p_Bank * 8 + p_TrackId;
             }
             else
             {
-                Addr = DLOS_PGM_MIDI_CHANNELS + 0;
+                Addr = DLOS_PGM_MIDI_CHANNELS;
                 Addr += p_Bank;
             }
             DecodedDataBytes[Addr] = (byte)(p_MidiChannel & 0x7F);
@@ -252,8 +249,7 @@ namespace P3Tools.P3
         {
             get
             {
-                byte MidiByte = DecodedDataBytes[DLOS_MIDI_CLOCK];
-                return Utilities.BitsInByteAreSet(MidiByte, 0x02);
+                return Utilities.BitsInByteAreSet(DecodedDataBytes[DLOS_MIDI_CLOCK], 0x02);
             }
             set
             {
@@ -271,9 +267,9 @@ namespace P3Tools.P3
                 // The low 5 bits hold the thru selection. Values 18..31 read back as 17 ("Off"),
                 // so the getter always stays inside GetStringsForThruChnl.
                 byte chnl = (byte)(DecodedDataBytes[DLOS_MIDI_THRU_CHNL] & 0x1f);
-                if (chnl > (byte)17)
+                if (chnl > 17)
                 {
-                    chnl = (byte)17;
+                    chnl = 17;
                 }
                 return chnl;
             }
@@ -283,9 +279,9 @@ namespace P3Tools.P3
                 // Applies the same mask and clamp as the getter. For example, 20 is stored as 17.
                 // The whole byte is then overwritten, so any upper bits are dropped.
                 byte chnl = (byte)(value & 0x1f);
-                if (chnl > (byte)17)
+                if (chnl > 17)
                 {
-                    chnl = (byte)17;
+                    chnl = 17;
                 }
                 DecodedDataBytes[DLOS_MIDI_THRU_CHNL] = chnl;
             }
@@ -594,7 +590,7 @@ namespace P3Tools.P3
         public bool ResetOnNewGroup
         {
             // Only bit 0x02 of the arp options byte is used here. Other bits are kept.
-            get { return (Utilities.BitsInByteAreSet(DecodedDataBytes[DLOS_ARP_MODE_OPTIONS], (byte)0x02)); }
+            get { return (Utilities.BitsInByteAreSet(DecodedDataBytes[DLOS_ARP_MODE_OPTIONS], 0x02)); }
             set
             {
                 if (value == true)

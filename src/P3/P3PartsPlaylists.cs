@@ -98,7 +98,7 @@ namespace P3Tools.P3
 		/// </summary>
 		public static int GetPartsPlayListId(int p_Bank, int p_Id)
 		{
-			return (p_Bank * 8) + (p_Id);
+			return (p_Bank * Consts.NUM_OF_PARTANDPLAYLISTSPERBANK) + (p_Id);
 		}
 
 		public P3PartsPlaylists(P3Seq p_P3Seq, int p_PBank, int p_Id)
@@ -128,7 +128,7 @@ namespace P3Tools.P3
 					byte[] rqstSysEx = new byte[] { Consts.Instance.ManufacturerId[0], 
 													Consts.Instance.ManufacturerId[1], 
 					                                Consts.Instance.ManufacturerId[2], 
-					                                0x00, 0x50, 0x33, 0x22, (byte)id_internal, 0xf7 };
+					                                0x00, 0x50, 0x33, DataTypeRqst, (byte)id_internal, 0xf7 };
 					base.RqstSysEx = new SysExMessage(SysExType.Start, rqstSysEx);
 				}
 				return (base.RqstSysEx);
