@@ -82,9 +82,9 @@ namespace P3Tools
             {
                 ConfigFileAccess cfgFile = new ConfigFileAccess("exe");
                 // Each byte falls back to its built-in default when its appSettings key is absent.
-                m_ManufacturerId[0] =(byte)cfgFile.GetValue(cfgFile.NodeTagKey("appSettings", "add","ManufacturerId1"), (byte)SYSEX_MANUFACTURER_ID_BYTE1, typeof(byte));
-                m_ManufacturerId[1] =(byte)cfgFile.GetValue(cfgFile.NodeTagKey("appSettings", "add","ManufacturerId2"), (byte)SYSEX_MANUFACTURER_ID_BYTE2, typeof(byte));
-                m_ManufacturerId[2] =(byte)cfgFile.GetValue(cfgFile.NodeTagKey("appSettings", "add","ManufacturerId3"), (byte)SYSEX_MANUFACTURER_ID_BYTE3, typeof(byte));
+                m_ManufacturerId[0] =(byte)cfgFile.GetValue(cfgFile.NodeTagKey("appSettings", "add","ManufacturerId1"), SYSEX_MANUFACTURER_ID_BYTE1, typeof(byte));
+                m_ManufacturerId[1] =(byte)cfgFile.GetValue(cfgFile.NodeTagKey("appSettings", "add","ManufacturerId2"), SYSEX_MANUFACTURER_ID_BYTE2, typeof(byte));
+                m_ManufacturerId[2] =(byte)cfgFile.GetValue(cfgFile.NodeTagKey("appSettings", "add","ManufacturerId3"), SYSEX_MANUFACTURER_ID_BYTE3, typeof(byte));
             }
             catch
             {
@@ -107,8 +107,8 @@ namespace P3Tools
         /// A leading 0x00 marks a three-byte MIDI sysex manufacturer ID; these bytes are the
         /// fallback for ReadManufacturerId.
         /// </summary>
-        public const byte SYSEX_MANUFACTURER_ID_BYTE1   = (byte)0x00;
-        public const byte SYSEX_MANUFACTURER_ID_BYTE2   = (byte)0x20;
-        public const byte SYSEX_MANUFACTURER_ID_BYTE3   = (byte)0x5f;
+        public const byte SYSEX_MANUFACTURER_ID_BYTE1   = 0x00;
+        public const byte SYSEX_MANUFACTURER_ID_BYTE2   = 0x20;
+        public const byte SYSEX_MANUFACTURER_ID_BYTE3   = 0x5f;
     }
 } 

@@ -104,7 +104,7 @@ namespace P3Tools.P3
             get
             {
                 // A key that is not a boxed int, even a boxed long, fails the unboxing cast.
-                return (object)this[(int)key];
+                return this[(int)key];
             }
             set
             {
@@ -301,7 +301,7 @@ namespace P3Tools.P3
         {
             get
             {
-                return ((object)this.Key);
+                return (this.Key);
             }
         }
 
@@ -317,7 +317,7 @@ namespace P3Tools.P3
         {
             get
             {
-                return ((object)this.Value);
+                return (this.Value);
             }
         }
 

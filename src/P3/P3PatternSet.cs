@@ -105,7 +105,7 @@ namespace P3Tools.P3
             {
                 // Unboxing needs a boxed int exactly. A boxed long or short throws
                 // InvalidCastException.
-                return (object)this[(int)key];
+                return this[(int)key];
             }
             set
             {
@@ -302,7 +302,7 @@ namespace P3Tools.P3
         {
             get
             {
-                return ((object)this.Key);
+                return (this.Key);
             }
         }
 
@@ -318,7 +318,7 @@ namespace P3Tools.P3
         {
             get
             {
-                return ((object)this.Value);
+                return (this.Value);
             }
         }
 
