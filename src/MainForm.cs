@@ -73,7 +73,7 @@ namespace P3Tools
 		private P3BasicItem m_DraggedItem = null;
 		private string m_LastDebugStr = "";
 
-		#region Dis/AutoMatic generated designer code.
+		#region Windows Form Designer generated code
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.Button btnExit;
 		private System.Windows.Forms.OpenFileDialog opnFileSelect;
@@ -1106,7 +1106,7 @@ namespace P3Tools
 			int ColAdvanced = 1;
 			int col;
 			Cell cell;
-			for (col = 0; col < 8; ++col)
+			for (col = 0; col < Consts.NUM_OF_PARTANDPLAYLISTSPERBANK; ++col)
 			{
 				cell = new SourceGrid2.Cells.Real.Cell();
 				cell.BackColor = this.lblTitleTemplate.BackColor;
@@ -1196,7 +1196,7 @@ namespace P3Tools
 			// Setup the first row of headings
 			int col = 1;
 			Cell cell;
-			for (int i = 0; i < 8; ++i)
+			for (int i = 0; i < Consts.NUM_OF_PARTANDPLAYLISTSPERBANK; ++i)
 			{
 				cell = new SourceGrid2.Cells.Real.Cell();
 				cell.BackColor = this.lblTitleTemplate.BackColor;
@@ -1210,7 +1210,7 @@ namespace P3Tools
 			int rowAdvanced = 1;
 
 			// First mnemonically define the rows which are just 
-			// headers, not data (see P3.P3UBasicItem.VisualItem)
+			// headers, not data (see P3.P3BasicItem.VisualItem)
 			for (int bank = 0; bank < p_P3CtrlSet.P3.NumOfUserBanks; ++bank)
 			{
 				// Column advanced for this bank
@@ -1376,8 +1376,8 @@ namespace P3Tools
 		{
 			try
 			{
-				frmDefineP3s frmDEFINE = new frmDefineP3s();
-				frmDEFINE.ShowDialog();
+				frmDefineP3s frmDefine = new frmDefineP3s();
+				frmDefine.ShowDialog();
 				InitP3Selectors();
 			}
 			catch
@@ -1400,7 +1400,7 @@ namespace P3Tools
 		/// </summary>
 		private bool OpenMidiPorts(int p_InputDevice, int p_OutputDevice)
 		{
-			bool p_Success = true;
+			bool success = true;
 
 			// Close any open Midi IO ports
 			CloseMidiPorts();
@@ -1415,7 +1415,7 @@ namespace P3Tools
 			{
 				MessageBox.Show("Unable to open the Midi Input device", "P3 Tools Error",
 					MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
-				p_Success = false;
+				success = false;
 			}
 
 			try
@@ -1426,14 +1426,14 @@ namespace P3Tools
 			{
 				MessageBox.Show("Unable to open the Midi Output device", "P3 Tools Error",
 					MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
-				p_Success = false;
+				success = false;
 			}
 
 			// Close things if open failed
-			if (!p_Success)
+			if (!success)
 				CloseMidiPorts();
 
-			return p_Success;
+			return success;
 		}
 
 		private void CloseMidiPorts() 
@@ -1747,7 +1747,7 @@ namespace P3Tools
 				ArrayList ItemList = GetSelectedItemList();
 				ArrayList TrackList = GetSelectedTrackList();
 				ArrayList BankList = GetSelectedBankList();
-				ArrayList AllList1 = GetAllList(true);
+				ArrayList AllList = GetAllList(true);
 
 				if (ItemList.Count > 0 && cboP3Top.Items.Count > 0)
 				{
@@ -1797,7 +1797,7 @@ namespace P3Tools
 					}
 				}
 
-				if (AnyInListHaveData(AllList1))
+				if (AnyInListHaveData(AllList))
 				{
 					mnuCopyAll.Enabled = true;
 					mnuSaveSp3.Enabled = true;
@@ -2083,20 +2083,17 @@ namespace P3Tools
 						Queue firmwareQueue = Misc.MidiUtilities.SplitSysExStream(
 							Misc.Utilities.GetFileAsByteArray(opnFileSelect.FileName));
 
-						string filename = opnFileSelect.FileName;
-						string[] filenameparts = filename.Split('\\', '/');
-
 						// Firmware processing error timeout
-						TimeSpan timeout1 = new TimeSpan(0, 0, 0, 0, 300);
-						TimeSpan timeout2 = new TimeSpan(0, 0, 0, 5, 0);
+						TimeSpan ackTimeOut = new TimeSpan(0, 0, 0, 0, 300);
+						TimeSpan failureTimeOut = new TimeSpan(0, 0, 0, 5, 0);
 						Misc.TxRxState State;
 						// With the P3 protocol checked, a missing acknowledgement is retried and
 						// can fail the upload. Unchecked, silence after 300 ms is taken as
 						// success.
 						if (mnuP3Protocol.Checked)
-							State = TxAckedSysExList(firmwareQueue, timeout1, timeout2, false, true);
+							State = TxAckedSysExList(firmwareQueue, ackTimeOut, failureTimeOut, false, true);
 						else
-							State = TxAckedSysExList(firmwareQueue, timeout1, timeout2, true, true);
+							State = TxAckedSysExList(firmwareQueue, ackTimeOut, failureTimeOut, true, true);
 						
 						switch (State.Status)
 						{
@@ -2175,8 +2172,7 @@ namespace P3Tools
 					Cursor = Cursors.WaitCursor;
 					Queue dataQueue = Misc.MidiUtilities.SplitSysExStream(Misc.Utilities.GetFileAsByteArray(FilenameSelected));
 
-					string filename = FilenameSelected;
-					string[] filenameparts = filename.Split('\\', '/');
+					string[] filenameparts = FilenameSelected.Split('\\', '/');
 					DisplayFilename(filenameparts[filenameparts.Length-1]);
 					DisplayPleaseWait();
 					this.Refresh();
@@ -2236,17 +2232,16 @@ namespace P3Tools
 					drResult = sveFileSelect.ShowDialog();
 					if (drResult == DialogResult.OK)
 					{
-						string fsStr = sveFileSelect.FileName;
-						string[] fsSplit = fsStr.Split('\\', '/');
+						string[] fsSplit = sveFileSelect.FileName.Split('\\', '/');
 						// The Reset files are the last fallbacks LoadDefaultPatterns looks for at
 						// startup.
-						if (fsSplit[fsSplit.Length-1].ToLower() == "Reset.syx".ToLower())
+						if (fsSplit[fsSplit.Length-1].ToLower() == Consts.ResetSYX.ToLower())
 						{
 							MessageBox.Show("The filename Reset.SYX is reserved.", "Error",
 								MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
 							drResult = DialogResult.Cancel;
 						}
-						else if (fsSplit[fsSplit.Length-1].ToLower() == "Reset.sp3".ToLower())
+						else if (fsSplit[fsSplit.Length-1].ToLower() == Consts.ResetSP3.ToLower())
 						{
 							MessageBox.Show("The filename Reset.SP3 is reserved.", "Error",
 								MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
@@ -2277,8 +2272,7 @@ namespace P3Tools
 					if (File.Exists(FilenameSelected))
 						File.Delete(FilenameSelected);
 						
-					string filename = FilenameSelected;
-					string[] filenameparts = filename.Split('\\', '/');
+					string[] filenameparts = FilenameSelected.Split('\\', '/');
 					DisplayFilename(filenameparts[filenameparts.Length-1]);
 					DisplayPleaseWait();
 					this.Refresh();
@@ -2343,14 +2337,13 @@ namespace P3Tools
 				{
 					Cursor = Cursors.WaitCursor;
 
-					string filename = FilenameSelected;
-					string[] filenameparts = filename.Split('\\', '/');
+					string[] filenameparts = FilenameSelected.Split('\\', '/');
 					DisplayFilename(filenameparts[filenameparts.Length-1]);
 					DisplayPleaseWait();
 					this.Refresh();
 
 					// Clear the old FTS bank names
-					for (int i = 0; i < 12; ++i)
+					for (int i = 0; i < Consts.MAX_NUM_OF_LOGICAL_BANKS; ++i)
 						m_Selected.P3.GetBankFTS().PutBankName(i, "");
 
 					using (StreamReader sr = new StreamReader(FilenameSelected))
@@ -2388,12 +2381,12 @@ namespace P3Tools
 								break;
 							case "1.01":
 								// Bank names
-								for (int i = 0; i < 12; ++i)
+								for (int i = 0; i < Consts.MAX_NUM_OF_LOGICAL_BANKS; ++i)
 								{
 									if ((strItemName = sr.ReadLine()) != null)
 									{
-										if (strItemName.Length > 64)
-											strItemName = strItemName.Substring(0, 64);
+										if (strItemName.Length > Consts.MAX_NAME_LENGTH)
+											strItemName = strItemName.Substring(0, Consts.MAX_NAME_LENGTH);
 										m_Selected.P3.GetBankFTS().PutBankName(i, strItemName);
 									}
 								}
@@ -2459,15 +2452,14 @@ namespace P3Tools
 					drResult = sveFileSelect.ShowDialog();
 					if (drResult == DialogResult.OK)
 					{
-						string fsStr = sveFileSelect.FileName;
-						string[] fsSplit = fsStr.Split('\\', '/');
-						if (fsSplit[fsSplit.Length-1].ToLower() == "Reset.sp3".ToLower())
+						string[] fsSplit = sveFileSelect.FileName.Split('\\', '/');
+						if (fsSplit[fsSplit.Length-1].ToLower() == Consts.ResetSP3.ToLower())
 						{
 							MessageBox.Show("The filename Reset.SP3 is reserved.", "Error",
 								MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
 							drResult = DialogResult.Cancel;
 						}
-						else if (fsSplit[fsSplit.Length-1].ToLower() == "Reset.sp3".ToLower())
+						else if (fsSplit[fsSplit.Length-1].ToLower() == Consts.ResetSP3.ToLower())
 						{
 							MessageBox.Show("The filename Reset.SP3 is reserved.", "Error",
 								MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
@@ -2497,15 +2489,14 @@ namespace P3Tools
 					if (File.Exists(FilenameSelected))
 						File.Delete(FilenameSelected);
 						
-					string filename = FilenameSelected;
-					string[] filenameparts = filename.Split('\\', '/');
+					string[] filenameparts = FilenameSelected.Split('\\', '/');
 					DisplayFilename(filenameparts[filenameparts.Length-1]);
 					DisplayPleaseWait();
 					this.Refresh();
 
 					// The 12 bank names are written before the items, the order the 1.01 reader
 					// expects.
-					for (int i = 0; i < 12; ++i)
+					for (int i = 0; i < Consts.MAX_NUM_OF_LOGICAL_BANKS; ++i)
 					{
 						Misc.Utilities.AppendStringToSP3File(FilenameSelected, m_Selected.P3.GetBankFTS().GetBankName(i));
 					}
@@ -2621,13 +2612,13 @@ namespace P3Tools
 				if (OpenSelectedMidiPorts())
 				{
 					// Processing error timeout
-					TimeSpan timeout1 = new TimeSpan(0, 0, 0, 0, 300);
-					TimeSpan timeout2 = new TimeSpan(0, 0, 0, 5, 0);
+					TimeSpan ackTimeOut = new TimeSpan(0, 0, 0, 0, 300);
+					TimeSpan failureTimeOut = new TimeSpan(0, 0, 0, 5, 0);
 					Misc.TxRxState State;
 					if (mnuP3Protocol.Checked)
-						State = TxAckedSysExList(p_SysExList, timeout1, timeout2, false, false);
+						State = TxAckedSysExList(p_SysExList, ackTimeOut, failureTimeOut, false, false);
 					else
-						State = TxAckedSysExList(p_SysExList, timeout1, timeout2, true, false);
+						State = TxAckedSysExList(p_SysExList, ackTimeOut, failureTimeOut, true, false);
 						
 					switch (State.Status)
 					{
@@ -2681,9 +2672,9 @@ namespace P3Tools
 			if (OpenSelectedMidiPorts())
 			{
 				// Processing error timeout
-				TimeSpan timeout1 = new TimeSpan(0, 0, 0, 0, 300);
-				TimeSpan timeout2 = new TimeSpan(0, 0, 0, 5, 0);
-				Misc.TxRxState State = TxRqstList(p_RqstList, timeout1, timeout2);
+				TimeSpan ackTimeOut = new TimeSpan(0, 0, 0, 0, 300);
+				TimeSpan failureTimeOut = new TimeSpan(0, 0, 0, 5, 0);
+				Misc.TxRxState State = TxRqstList(p_RqstList, ackTimeOut, failureTimeOut);
 							
 				switch (State.Status)
 				{
@@ -2742,10 +2733,10 @@ namespace P3Tools
 				   State.Status != Misc.TxRxState.TxRxStatus.Cancelled &&
 				   State.Status != Misc.TxRxState.TxRxStatus.Failed)
 			{
-				SysExMessage msg1 = (SysExMessage) m_TxQ.Dequeue();
+				SysExMessage msg = (SysExMessage) m_TxQ.Dequeue();
 
 				// Send the request for data on a pattern to the P3
-				State = RqstP3Data(msg1, p_AckTimeOut, p_FailureTimeOut);
+				State = RqstP3Data(msg, p_AckTimeOut, p_FailureTimeOut);
 
 				// If it worked then the item has been set
 				if (State.Status == Misc.TxRxState.TxRxStatus.Ack)
@@ -2840,8 +2831,8 @@ namespace P3Tools
 				   State.Status != Misc.TxRxState.TxRxStatus.Cancelled &&
 				   State.Status != Misc.TxRxState.TxRxStatus.Failed)
 			{
-				SysExMessage msg1 = (SysExMessage) m_TxQ.Dequeue();
-				State = TxAckedSysEx(msg1, p_AckTimeOut, p_FailureTimeOut, p_ContinueOnTimeout, p_Firmware);
+				SysExMessage msg = (SysExMessage) m_TxQ.Dequeue();
+				State = TxAckedSysEx(msg, p_AckTimeOut, p_FailureTimeOut, p_ContinueOnTimeout, p_Firmware);
 			}
 			if (State.Status == Misc.TxRxState.TxRxStatus.Ack)
 				State.Status = Misc.TxRxState.TxRxStatus.AllOK;
@@ -3072,33 +3063,33 @@ namespace P3Tools
 		private bool LoadDefaultPatterns()
 		{
 			bool LoadDefaultPatterns = true;
-			if (File.Exists("Default.sp3"))
+			if (File.Exists(Consts.DefaultSP3))
 			{
 				m_Selected = m_P3Top;
-				LoadSP3("Default.sp3");
+				LoadSP3(Consts.DefaultSP3);
 				m_Selected = m_P3Bottom;
-				LoadSP3("Default.sp3");
+				LoadSP3(Consts.DefaultSP3);
 			}
-			else if (File.Exists("Default.syx"))
+			else if (File.Exists(Consts.DefaultSYX))
 			{
 				m_Selected = m_P3Top;
-				LoadSyx("Default.syx");
+				LoadSyx(Consts.DefaultSYX);
 				m_Selected = m_P3Bottom;
-				LoadSyx("Default.syx");
+				LoadSyx(Consts.DefaultSYX);
 			}
-			else if (File.Exists("Reset.sp3"))
+			else if (File.Exists(Consts.ResetSP3))
 			{
 				m_Selected = m_P3Top;
-				LoadSP3("Reset.sp3");
+				LoadSP3(Consts.ResetSP3);
 				m_Selected = m_P3Bottom;
-				LoadSP3("Reset.sp3");
+				LoadSP3(Consts.ResetSP3);
 			}
-			else if (File.Exists("Reset.syx"))
+			else if (File.Exists(Consts.ResetSYX))
 			{
 				m_Selected = m_P3Top;
-				LoadSyx("Reset.syx");
+				LoadSyx(Consts.ResetSYX);
 				m_Selected = m_P3Bottom;
-				LoadSyx("Reset.syx");
+				LoadSyx(Consts.ResetSYX);
 			}
 			else
 			{
@@ -3118,9 +3109,7 @@ namespace P3Tools
 				object gridPosObject = p_Grid[pos.Row, pos.Column];
 				if (gridPosObject is P3VisualItem)
 				{
-					P3VisualItem gridPosItem = (P3VisualItem) gridPosObject;
-					P3BasicItem gridPosP3Item = gridPosItem.P3Item;
-					foundItem = gridPosP3Item;
+					foundItem = ((P3VisualItem) gridPosObject).P3Item;
 				}
 			}
 			return foundItem;
@@ -3135,9 +3124,7 @@ namespace P3Tools
 				object gridPosObject = p_Grid[pos.Row, pos.Column];
 				if (gridPosObject is P3VisualItem)
 				{
-					P3VisualItem gridPosItem = (P3VisualItem) gridPosObject;
-					P3BasicItem gridPosP3Item = gridPosItem.P3Item;
-					foundItem = gridPosP3Item;
+					foundItem = ((P3VisualItem) gridPosObject).P3Item;
 				}
 			}
 			return foundItem;
@@ -3461,9 +3448,9 @@ namespace P3Tools
 			{
 				EditItemName();
 			}
-			catch (Exception e2)
+			catch (Exception ex)
 			{
-				MessageBox.Show(string.Format("An error has occured\n\n{0}", e2.ToString()), "Error", 
+				MessageBox.Show(string.Format("An error has occured\n\n{0}", ex.ToString()), "Error", 
 					MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
 			}
 		}
@@ -3474,9 +3461,9 @@ namespace P3Tools
 			{
 				EditBankName();
 			}
-			catch (Exception e2)
+			catch (Exception ex)
 			{
-				MessageBox.Show(string.Format("An error has occured\n\n{0}", e2.ToString()), "Error",
+				MessageBox.Show(string.Format("An error has occured\n\n{0}", ex.ToString()), "Error",
 					MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
 			}
 		}
