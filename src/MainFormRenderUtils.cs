@@ -62,7 +62,7 @@ namespace P3Tools
         {
             int Column = StartColumn;
 
-            for (int PlaylistColumn = 0; PlaylistColumn < 8; PlaylistColumn++) 
+            for (int PlaylistColumn = 0; PlaylistColumn < Consts.NUM_OF_PARTANDPLAYLISTSPERBANK; PlaylistColumn++) 
             {
                 // Uncompressed, the playlist cell is placed only on a bank's first track and spans
                 // all its tracks. Later tracks leave those columns to the span.

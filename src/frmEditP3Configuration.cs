@@ -39,8 +39,6 @@ namespace P3Tools {
             // Appends the last partial row. It is empty when the byte count is a multiple of 16.
             if(txtDebug.Text != "") txtDebug.Text += "\r\n";
             txtDebug.Text += row;
-            ctr = 0;
-            row = "";
         }
         private void RenderMidiChannels() {
             //Clean up grid
@@ -63,7 +61,7 @@ namespace P3Tools {
             //Draw Header Row
             grdMidiChnls[0, 0] = new SourceGrid2.Cells.Real.ColumnHeader("", header, SourceGrid2.BehaviorModels.ColumnHeader.NoSortNoResizeHeader);
             grdMidiChnls.Columns[0].Width = 50;
-            for (int i = 0; i < 8; i++) {
+            for (int i = 0; i < Consts.NUM_OF_PHYSICAL_TRACKS; i++) {
                 grdMidiChnls[0, i + 1] = new SourceGrid2.Cells.Real.ColumnHeader((i + 1).ToString(), header, SourceGrid2.BehaviorModels.ColumnHeader.NoSortNoResizeHeader);
                 grdMidiChnls.Columns[i + 1].Width = 50;
             }
@@ -78,9 +76,9 @@ namespace P3Tools {
             num.AllowNull = false;
 
             //Draw Content Grid
-            for (int r = 0; r < 12; r++) {
+            for (int r = 0; r < Consts.MAX_NUM_OF_LOGICAL_BANKS; r++) {
                 grdMidiChnls[r + 1, 0] = new SourceGrid2.Cells.Real.Button((r + 1).ToString());
-                for (int c = 0; c < 8; c++) {
+                for (int c = 0; c < Consts.NUM_OF_PHYSICAL_TRACKS; c++) {
                     // Channels are held zero-based and shown one-based, so a stored 0 appears as
                     // 1. The editor limits entries to 1 through 16 and rejects empty values.
                     grdMidiChnls[r + 1, c + 1] = new Cell(m_Cfg.GetMidiChannel(r, c) + 1, num);
@@ -99,8 +97,8 @@ namespace P3Tools {
         }
         private void SaveMidiChannels() {
             byte ch = 0;
-            for (int r = 0; r < 12; r++) {
-                for (int c = 0; c < 8; c++) {
+            for (int r = 0; r < Consts.MAX_NUM_OF_LOGICAL_BANKS; r++) {
+                for (int c = 0; c < Consts.NUM_OF_PHYSICAL_TRACKS; c++) {
                     // Undoes the display offset, turning the grid's 1 to 16 back into 0 to 15.
                     ch = (byte)(Convert.ToInt32(grdMidiChnls[r + 1, c + 1].Value) - 1);
                     m_Cfg.SetMidiChannel(r, c, ch);

@@ -90,7 +90,7 @@ namespace P3Tools
 		{
 			// MaxLength limits typing only. A longer ItemName set before the form is shown still
 			// appears in full.
-			txtName.MaxLength = 64;
+			txtName.MaxLength = Consts.MAX_NAME_LENGTH;
 			txtName.Text = m_ItemName;
 			txtName.SelectAll();
 		}

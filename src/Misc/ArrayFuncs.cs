@@ -1,7 +1,7 @@
 namespace P3Tools.Misc
 {
 	/// <summary>
-	/// Summary description for ArrayFunc.
+	/// Summary description for ArrayFuncs.
 	/// </summary>
 	public class ArrayFuncs
 	{
@@ -25,9 +25,9 @@ namespace P3Tools.Misc
 		/// </summary>
 		public static void FillArrayWithByte(ref byte[] p_ArrayToFill, int p_StartIdx, int p_Length, byte p_FillByte)
 		{
-			for (int idStringIdx = 0; idStringIdx < p_Length; idStringIdx++)
+			for (int idx = 0; idx < p_Length; idx++)
 			{
-				p_ArrayToFill[idStringIdx + p_StartIdx] = p_FillByte;
+				p_ArrayToFill[idx + p_StartIdx] = p_FillByte;
 			}
 		}
 
